@@ -10,7 +10,7 @@ public class Teleport : ModBehaviour
     {
         if(collision.gameObject == trigger)
         {
-            transform.position = new Vector3((float)0.0, 0f, 0f);
+            transform.position = Vector3.zero;
         }
     }
 }
