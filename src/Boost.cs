@@ -1,8 +1,6 @@
 using UnityEngine;
 using ModTool.Interface;
 using System.Collections;
-using System.Collections.Generic;
-using UnityEngine.Rendering;
 
 public class Boost : ModBehaviour {
 

@@ -1,4 +1,2 @@
-// Stand-in for ModTool, which loads these mods, and for UnityEngine.Rendering, which Boost only imports.
+// Stand-in for ModTool, which loads these mods.
 namespace ModTool.Interface { public class ModBehaviour : UnityEngine.MonoBehaviour { } }
-
-namespace UnityEngine.Rendering { }
